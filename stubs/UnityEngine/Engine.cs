@@ -36,13 +36,14 @@ namespace UnityEngine {
 				Call(b, "Start");
 			}
 			Physics();
-			foreach (var b in Scripts()) {
+			var scripts = Active<MonoBehaviour>().Where(b => b.started).ToList();
+			foreach (var b in scripts) {
 				Call(b, "Update");
 			}
-			foreach (var b in Scripts()) {
+			foreach (var b in scripts) {
 				b.Tick();
 			}
-			foreach (var b in Scripts()) {
+			foreach (var b in scripts) {
 				Call(b, "LateUpdate");
 			}
 			var later = new List<(GameObject, float)>();
@@ -62,11 +63,6 @@ namespace UnityEngine {
 
 		static List<T> Active<T>() {
 			return scene.Where(o => o.active).SelectMany(o => o.GetComponents<T>()).ToList();
-		}
-
-		//the scripts that have started
-		static List<MonoBehaviour> Scripts() {
-			return Active<MonoBehaviour>().Where(b => b.started).ToList();
 		}
 
 		static void Remove(GameObject obj) {
