@@ -7,6 +7,7 @@ using UnityEngine;
 public class BossDeath : MonoBehaviour {
 	public bool inTrigger;
 	public int attack;
+	private bool hit; //true once the current attack has been counted
 
 	//Sets true when player is in the enemy's trigger zone.
 	void OnTriggerEnter2D(Collider2D other) {
@@ -25,13 +26,13 @@ public class BossDeath : MonoBehaviour {
 	void Update() {
 		//If the player attacking is false, skip all commands inside, otherwise continue.
 		if(!PlayerAttack.attacking) {
+			hit = false;
 			return;
 		}
 
-		//Count a hit on the boss if player is in trigger zone and attacking.
-		if(inTrigger) {
-			// Update runs every frame while attacking is true, so one held attack can add several
-			// hits in a row.
+		//Count one hit on the boss for each attack if player is in trigger zone.
+		if(inTrigger && !hit) {
+			hit = true;
 			attack++;
 			CheckBossDie();
 		}

@@ -16,6 +16,7 @@ public class EnemyAttack : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other) {
 		if(other.CompareTag("PlayerDmg")) {
 			trigger = true;
+			attackTimer = 0f;
 		}
 	}
 
@@ -31,8 +32,6 @@ public class EnemyAttack : MonoBehaviour {
 	   attackTimer += Time.deltaTime;
 
 	   if(trigger && attackTimer >= attackCooldown) {
-		   // Resetting only on a hit means a timer already past 2 seconds hits at once when the
-		   // player comes back into the zone.
 		   attackTimer = 0f;
 		   PlayerHealth.heartHealth--;
 		   }

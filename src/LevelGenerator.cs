@@ -79,9 +79,8 @@ public class LevelGenerator : MonoBehaviour {
 		}
 	}
 	void ExitTile() { //creates the exit tile
-		// The int Range leaves out its top value, and with Count - 1 the last tile is never
-		// picked; two tiles make index 0 the only choice.
-		i = Random.Range(0,exitTiles.Count - 1); //picks a random tile for the exit to spawn on
+		// The int Range leaves out its top value, so any tile up to the last can be picked.
+		i = Random.Range(0,exitTiles.Count); //picks a random tile for the exit to spawn on
 		Instantiate (exit, new Vector3(exitTiles [i].transform.position.x, exitTiles [i].transform.position.y, 0), Quaternion.identity);
 		// The exit takes the place of this tile, but the tile still sits in the other lists, so
 		// hearts, the key or enemies can be placed on the exit.
@@ -89,10 +88,10 @@ public class LevelGenerator : MonoBehaviour {
 	}
 	void HealthSpawn() { //spawns the health in the world
 		// Each heart is picked on its own, so two can land on the same tile.
-		int healthCount  = Random.Range(0,healthSprite.Count - 1); // -1 because list index starts at 0, so the list count has to also start at 0.
-		int healthCount2 = Random.Range(0,healthSprite.Count - 1);// sets a random point on the tile map for the sprite to spawn
-		int healthCount3 = Random.Range(0,healthSprite.Count - 1);
-		int healthCount4 = Random.Range(0,healthSprite.Count - 1);
+		int healthCount  = Random.Range(0,healthSprite.Count); // the int Range leaves out the count, so the index stays inside the list.
+		int healthCount2 = Random.Range(0,healthSprite.Count);// sets a random point on the tile map for the sprite to spawn
+		int healthCount3 = Random.Range(0,healthSprite.Count);
+		int healthCount4 = Random.Range(0,healthSprite.Count);
 		
 		Instantiate(health, new Vector3(healthSprite[healthCount].transform.position.x, healthSprite[healthCount].transform.position.y, 0), 
 						    Quaternion.identity);
@@ -111,17 +110,17 @@ public class LevelGenerator : MonoBehaviour {
 	void KeySpawn() { 
 		//spawns the key in a random spot in the world. 
 
-		int keyCount  = Random.Range(0,keySprite.Count - 1);
+		int keyCount  = Random.Range(0,keySprite.Count);
 		
 		Instantiate(key, new Vector3(keySprite[keyCount].transform.position.x, keySprite[keyCount].transform.position.y, 0), 
 					 Quaternion.identity);
 
 	}
 	void EnemyObjectSpawn() {
-		int enemyCount  = Random.Range(0,enemySprite.Count - 1);
-		int enemyCount2 = Random.Range(0,enemySprite.Count - 1);
-		int enemyCount3 = Random.Range(0,enemySprite.Count - 1);
-		int enemyCount4 = Random.Range(0,enemySprite.Count - 1);
+		int enemyCount  = Random.Range(0,enemySprite.Count);
+		int enemyCount2 = Random.Range(0,enemySprite.Count);
+		int enemyCount3 = Random.Range(0,enemySprite.Count);
+		int enemyCount4 = Random.Range(0,enemySprite.Count);
 		
 		// Reads positions from healthSprite; this works because all four lists get the same tiles
 		// in the same order.
@@ -189,9 +188,9 @@ public class LevelGenerator : MonoBehaviour {
 				maxX = createdTiles[i].x;
 			}
 			// This is set on every pass but only the last one counts. Example: x from 0 to 40 with
-			// tileSize 10 and extraWallX 4 gives 8 columns.
-			xAmount = (maxX - minX) / tileSize + extraWallX;
-			yAmount = (maxY - minY) / tileSize + extraWallY;
+			// tileSize 10 and extraWallX 4 gives 9 columns, from -20 to 60.
+			xAmount = (maxX - minX) / tileSize + extraWallX + 1;
+			yAmount = (maxY - minY) / tileSize + extraWallY + 1;
 		}
 	}
 	void CreateWall() {

@@ -109,8 +109,10 @@ public class JobTests {
 	public void LevelIsAWalkOfTilesWalledInWithExitHeartsKeyAndEnemiesOnTiles() {
 		Start(5);
 		Away();
-		Frame();
+		//the smallest margin that still walls in every tile
 		var level = Find("Level Generator").GetComponent<LevelGenerator>();
+		level.extraWallX = level.extraWallY = 2;
+		Frame();
 		var tiles = level.createdTiles;
 		Assert.Equal(40, tiles.Distinct().Count());
 		for (int i = 1; i < tiles.Count; i++) {
@@ -201,7 +203,7 @@ public class JobTests {
 		Assert.True(enemy.transform.position.x < player.x + 5);
 		enemy.transform.position = player;
 		enemy.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-		Host.Run(1.6f);
+		Host.Run(2.1f);
 		Assert.Equal(4, PlayerHealth.heartHealth);
 		Host.Run(1.8f);
 		Assert.Equal(4, PlayerHealth.heartHealth);
@@ -282,9 +284,13 @@ public class JobTests {
 		var player = Find("Player");
 		player.transform.position = new Vector3(4.5f, 2);
 		Host.Run(0.1f);
-		Host.Press("Space");
-		Assert.False(PlayerMovement2.bossKill);
-		Host.Run(4 * Engine.step);
+		//one hit for each attack, however many frames it lasts
+		for (int hit = 1; hit <= 5; hit++) {
+			Assert.False(PlayerMovement2.bossKill);
+			Host.Press("Space");
+			Host.Run(0.5f);
+			Assert.Equal(hit, boss.GetComponent<BossDeath>().attack);
+		}
 		Assert.True(PlayerMovement2.bossKill);
 		Host.Run(1, 1, 0);
 		Assert.Equal(9.5f, player.transform.position.x);
