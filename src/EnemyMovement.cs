@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EnemyMovement : MonoBehaviour {
 
-	Vector3 enemy;
+	Vector3 playerPosition;
 	Vector2 enemyDir;
 	float xDif;
 	float yDif;
@@ -21,9 +21,9 @@ public class EnemyMovement : MonoBehaviour {
 	void Update () {
 
 		//Enemy Direction subtracts the player's position from the enemy's position to see where its going to go
-		enemy = GameObject.Find("Player").transform.position;
-		xDif = enemy.x - transform.position.x;
-		yDif = enemy.y - transform.position.y;
+		playerPosition = GameObject.Find("Player").transform.position;
+		xDif = playerPosition.x - transform.position.x;
+		yDif = playerPosition.y - transform.position.y;
 		enemyDir = new Vector2(xDif, yDif);
 		// The animator only gets a new facing while moving, so the last facing stays when the
 		// enemy stops.
